@@ -203,7 +203,7 @@ public class ArrowMovement : MonoBehaviour {
 				// A trap fires when the arrow comes within 4 units and the trap has not fired yet.
 				if(distance < 4.0f && (staticarrow.root).GetComponent<StaticFire>().is_fire == false)
 				{
-					((staticarrow.root).GetComponent<StaticFire>().is_fire = true);
+					(staticarrow.root).GetComponent<StaticFire>().is_fire = true;
 					
 				}
 			}
