@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class ScreensTests : GameTest
+{
+	[Fact]
+	public void SplashStartButtonGlowsOnPressAndAddsThePreloaderOnRelease()
+	{
+		Host.Load(Scenes.SplashScreen);
+		Host.Frame();
+		GUITexture start = Find<GUITexture>("StartButton");
+		Texture normal = start.texture;
+		Down(Scenes.Centre(start));
+		Assert.Equal("start_glow", start.texture.name);
+
+		Up(Scenes.Centre(start));
+		Assert.Same(normal, start.texture);
+		Assert.Equal(1, Preloader.level_int);
+		Host.Frame();
+		Assert.NotNull(GameObject.Find("Preloader"));
+		Assert.NotNull(GameObject.Find("StartButton"));
+	}
+
+	[Fact]
+	public void SplashReleaseOffTheButtonLoadsNothingAndEscapeQuits()
+	{
+		Host.Load(Scenes.SplashScreen);
+		Host.Frame();
+		GUITexture start = Find<GUITexture>("StartButton");
+		Down(Scenes.Centre(start));
+		Up(new Vector2(5f, 5f));
+		Host.Frames(3);
+		Assert.Null(GameObject.Find("Preloader"));
+		Assert.Equal(0, Preloader.level_int);
+		Assert.False(Host.HasQuit);
+
+		Host.KeyDown(KeyCode.Escape);
+		Host.Frame();
+		Assert.True(Host.HasQuit);
+	}
+
+	[Fact]
+	public void LoadingBarGrowsShowsPercentCyclesTexturesThenLoadsTheLevel()
+	{
+		Preloader.level_int = Scenes.LevelSelection;
+		Host.Load(Scenes.Preloader);
+		Preloader loader = Find<Preloader>("Preloader");
+		Host.Frames(8);
+		Assert.Equal(0.25f, loader.preloaderpivot.localScale.x);
+		Assert.Equal("25 %", loader.text.text);
+		HashSet<Texture> shown = new HashSet<Texture>();
+		for (int frame = 0; frame < 20; frame++, Host.Frame()) shown.Add(loader.preloadermaterial.mainTexture);
+		Assert.True(shown.SetEquals(new[] { loader.texture[1], loader.texture[2] }));
+
+		RunUntil(() => Application.loadedLevel == Scenes.LevelSelection, 2f);
+		Assert.True(loader == null);
+		Assert.Null(GameObject.Find("Preloader"));
+	}
+}
