@@ -83,6 +83,7 @@ public class Manager : MonoBehaviour {
 		ropebendtext.text=safecount.ToString();
 		GameOverOperation();
 		LooseOperation();
+		TimeOutOperation();
 		ArrowOperation();
 	}
 	void GetComponent(){
@@ -147,7 +148,7 @@ public class Manager : MonoBehaviour {
 			}
 			milliseconds=0;
 		}
-		// Called every 0.1 s, but it adds real elapsed time scaled to hundredths, so the count
+		// Called every frame, it adds the frame's elapsed time scaled to hundredths, so the count
 		// follows actual time.
 		milliseconds+=Time.deltaTime*100;
 		milliint=(int)Mathf.Ceil(milliseconds);
@@ -160,7 +161,7 @@ public class Manager : MonoBehaviour {
 		yield return new WaitForSeconds(0.1f);
 		while(true){
 			ClockSystem();
-			yield return new WaitForSeconds(0.1f);
+			yield return null;
 		}
 	}
 }
