@@ -57,4 +57,60 @@ public class ScreensTests : GameTest
 		Assert.True(loader == null);
 		Assert.Null(GameObject.Find("Preloader"));
 	}
+
+	static void OpenScreen(int scene)
+	{
+		Host.Load(scene);
+		Host.Frame();
+	}
+
+	[Fact]
+	public void WinScreenShowsTheSavedTimeAndOnlyTheFirstButtonActs()
+	{
+		Preloader.level_int = Scenes.FirstLevel;
+		PlayerData.setFirstLevelTime(12.347f);
+		OpenScreen(Scenes.LevelComplete);
+		Assert.Equal("12.35", Find<TextMesh>("Time").text);
+
+		Press(Find<GUITexture>("Next"));
+		Assert.Equal("next_down", Find<GUITexture>("Next").texture.name);
+		Press(Find<GUITexture>("Menu"));
+		Assert.Equal("Menu", Find<GUITexture>("Menu").texture.name);
+		Host.Run(0.6f);
+		Assert.Equal(Scenes.SecondLevel, Preloader.level_int);
+		Assert.NotNull(GameObject.Find("Preloader"));
+		Assert.Equal(Scenes.LevelComplete, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void WinScreenReplayAddsThePreloaderForTheSameLevelAndMenuReturnsToSelection()
+	{
+		Preloader.level_int = Scenes.FirstLevel;
+		OpenScreen(Scenes.LevelComplete);
+		Press(Find<GUITexture>("Replay"));
+		Host.Run(0.6f);
+		Assert.Equal(Scenes.FirstLevel, Preloader.level_int);
+		Assert.NotNull(GameObject.Find("Preloader"));
+
+		OpenScreen(Scenes.LevelComplete);
+		Press(Find<GUITexture>("Menu"));
+		RunUntil(() => Application.loadedLevel == Scenes.LevelSelection, 0.6f);
+	}
+
+	[Fact]
+	public void FailScreenReplayAddsThePreloaderAndMenuReturnsToSelection()
+	{
+		Preloader.level_int = Scenes.SecondLevel;
+		OpenScreen(Scenes.LevelFailed);
+		Press(Find<GUITexture>("Replay"));
+		Press(Find<GUITexture>("Menu"));
+		Host.Run(0.6f);
+		Assert.Equal(Scenes.SecondLevel, Preloader.level_int);
+		Assert.NotNull(GameObject.Find("Preloader"));
+		Assert.Equal(Scenes.LevelFailed, Application.loadedLevel);
+
+		OpenScreen(Scenes.LevelFailed);
+		Press(Find<GUITexture>("Menu"));
+		RunUntil(() => Application.loadedLevel == Scenes.LevelSelection, 0.6f);
+	}
 }
