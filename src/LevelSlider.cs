@@ -108,8 +108,8 @@ public class LevelSlider : MonoBehaviour {
 	}
 	void MouseEventCall(){
 		if(is_mobile){
-			// Only the backward move is wired to swipe or click, and it is blocked on the first
-			// page.
+			// Backward is wired to a right swipe or the back arrow and blocked on the first page;
+			// forward to a left swipe or the forward arrow and blocked on the last.
 			if(mode!=LEVEL_SLIDER_MODE.ONE){
 				if(LevelSelectionManager.is_swipe_on && Swipe.zone==Swipe.swipzone.RIGHT){
 					backward_gui_texture.texture=backwardDownTexture;
@@ -124,6 +124,17 @@ public class LevelSlider : MonoBehaviour {
 					// back a second page.
 					Swipe.zone=Swipe.swipzone.NULL;
 				}
+			}
+			if(mode!=LEVEL_SLIDER_MODE.THREE && LevelSelectionManager.is_swipe_on && Swipe.zone==Swipe.swipzone.LEFT){
+				forward_gui_texture.texture=forwardDownTexture;
+				if(LevelSelectionManager.sound){
+					audio.PlayOneShot(audio_clip);
+				}
+				is_forward=true;
+				is_backward=false;
+				is_right_direction=true;
+				is_left_direction=false;
+				Swipe.zone=Swipe.swipzone.NULL;
 			}
 		}
 		else{
@@ -140,6 +151,17 @@ public class LevelSlider : MonoBehaviour {
 						is_left_direction=true;
 						Swipe.zone=Swipe.swipzone.NULL;
 					}
+				}
+				if(mode!=LEVEL_SLIDER_MODE.THREE && forward_gui_texture.HitTest(Input.mousePosition)){
+					forward_gui_texture.texture=forwardDownTexture;
+					if(LevelSelectionManager.sound){
+						audio.PlayOneShot(audio_clip);
+					}
+					is_forward=true;
+					is_backward=false;
+					is_right_direction=true;
+					is_left_direction=false;
+					Swipe.zone=Swipe.swipzone.NULL;
 				}
 			}
 			// Releasing the button restores both arrow textures, whichever one was pressed.
