@@ -13,7 +13,7 @@ public class Preloader : MonoBehaviour {
 	public float process_count;
 	/// <summary>
 	/// Static so the scene that opens this loader can set the target first, as the splash screen
-	/// (1) and the slider (2) do.
+	/// and the slider do (both pass the level selection, 1).
 	/// </summary>
 	public static int level_int;
 	public static int perloader_int = 2;

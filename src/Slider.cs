@@ -130,7 +130,7 @@ public class Slider : MonoBehaviour {
 		yield return new WaitForSeconds(0.5f);
 		// The chosen level is passed through the static before the loader scene is added on top of
 		// this one.
-		Preloader.level_int = 2;
+		Preloader.level_int = 1;
 		Application.LoadLevelAdditive(Preloader.perloader_int);
 	}
 	IEnumerator WaitAndLoadMenu()

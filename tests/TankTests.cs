@@ -311,13 +311,15 @@ public class TankSelectionTests : GameTest
 	}
 
 	[Fact]
-	public void PlayLoadsThePreloaderForLevelTwoAndMenuTheSplashScreen()
+	public void PlayLeadsThroughTheLoaderToTheLevelSelectionAndMenuToTheSplashScreen()
 	{
 		Press(slider.playguitexture);
 		Assert.Equal("play_down", slider.playguitexture.texture.name);
-		Host.Run(0.6f);
-		Assert.Equal(2, Preloader.level_int);
-		Assert.NotNull(GameObject.Find("Preloader"));
+		RunUntil(() => GameObject.Find("Preloader") != null, 0.6f);
+		RunUntil(() => Application.loadedLevel == Scenes.LevelSelection, 10f);
+		Host.Frame();
+		Assert.Null(GameObject.Find("Preloader"));
+		Assert.False(slider);
 
 		Host.Load(Host.SceneCount - 1);
 		Host.Frame();
