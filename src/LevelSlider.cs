@@ -126,15 +126,7 @@ public class LevelSlider : MonoBehaviour {
 				}
 			}
 			if(mode!=LEVEL_SLIDER_MODE.THREE && LevelSelectionManager.is_swipe_on && Swipe.zone==Swipe.swipzone.LEFT){
-				forward_gui_texture.texture=forwardDownTexture;
-				if(LevelSelectionManager.sound){
-					audio.PlayOneShot(audio_clip);
-				}
-				is_forward=true;
-				is_backward=false;
-				is_right_direction=true;
-				is_left_direction=false;
-				Swipe.zone=Swipe.swipzone.NULL;
+				ForwardPressed();
 			}
 		}
 		else{
@@ -153,15 +145,7 @@ public class LevelSlider : MonoBehaviour {
 					}
 				}
 				if(mode!=LEVEL_SLIDER_MODE.THREE && forward_gui_texture.HitTest(Input.mousePosition)){
-					forward_gui_texture.texture=forwardDownTexture;
-					if(LevelSelectionManager.sound){
-						audio.PlayOneShot(audio_clip);
-					}
-					is_forward=true;
-					is_backward=false;
-					is_right_direction=true;
-					is_left_direction=false;
-					Swipe.zone=Swipe.swipzone.NULL;
+					ForwardPressed();
 				}
 			}
 			// Releasing the button restores both arrow textures, whichever one was pressed.
@@ -170,6 +154,19 @@ public class LevelSlider : MonoBehaviour {
 				backward_gui_texture.texture=backwardOriginalTexture;
 			}
 		}
+	}
+
+	// Shared by the left swipe and the forward arrow: one step forward, with the arrow pressed.
+	void ForwardPressed(){
+		forward_gui_texture.texture=forwardDownTexture;
+		if(LevelSelectionManager.sound){
+			audio.PlayOneShot(audio_clip);
+		}
+		is_forward=true;
+		is_backward=false;
+		is_right_direction=true;
+		is_left_direction=false;
+		Swipe.zone=Swipe.swipzone.NULL;
 	}
 
 	/// <summary>
