@@ -177,11 +177,12 @@ public class CheckPointManager : MonoBehaviour {
 	
 	/// <summary>
 	/// Every call adds a new AudioSource, so the isPlaying check is always on a fresh, idle source
-	/// and the shot always plays; sources build up on the camera over the level.
+	/// and the shot always plays; each source is removed once its clip has played.
 	/// </summary>
 	public static void PlayFireShot(){
-		// Plays on the main camera if it is active, else on the zoom camera.
-		if(((Camera)Camera.main).gameObject.activeSelf){
+		// Plays on the main camera if it is active, else on the zoom camera; Camera.main is null
+		// while the main camera is switched off for the zoom view.
+		if(Camera.main != null && ((Camera)Camera.main).gameObject.activeSelf){
 			tankfiresource = ((Camera)Camera.main).gameObject.AddComponent<AudioSource>();
 		}else{
 			tankfiresource = zoomcamera.gameObject.AddComponent<AudioSource>();
@@ -191,10 +192,11 @@ public class CheckPointManager : MonoBehaviour {
 		if(!tankfiresource.isPlaying){
 			tankfiresource.PlayOneShot(tankfireclip);
 		}
+		Destroy(tankfiresource, tankfireclip.length);
 	}
 	
 	public static void TurretExplosion(){
-		if(((Camera)Camera.main).gameObject.activeSelf){
+		if(Camera.main != null && ((Camera)Camera.main).gameObject.activeSelf){
 			turretexplosion = ((Camera)Camera.main).gameObject.AddComponent<AudioSource>();
 		}else{
 			turretexplosion = zoomcamera.gameObject.AddComponent<AudioSource>();
@@ -204,10 +206,11 @@ public class CheckPointManager : MonoBehaviour {
 		if(!turretexplosion.isPlaying){
 			turretexplosion.PlayOneShot(turretexplosiveclip);
 		}
+		Destroy(turretexplosion, turretexplosiveclip.length);
 	}
 	
 	public static void TankExplosion(){
-		if(((Camera)Camera.main).gameObject.activeSelf){
+		if(Camera.main != null && ((Camera)Camera.main).gameObject.activeSelf){
 			bombexplosion = ((Camera)Camera.main).gameObject.AddComponent<AudioSource>();
 			bombexplosion.clip = bombexplosive;
 			if(!bombexplosion.isPlaying){
@@ -220,10 +223,11 @@ public class CheckPointManager : MonoBehaviour {
 				bombexplosion.PlayOneShot(bombexplosive);
 			}
 		}
+		Destroy(bombexplosion, bombexplosive.length);
 	}
 
 	public static void GunFireOpertion(){
-		if(((Camera)Camera.main).gameObject.activeSelf){
+		if(Camera.main != null && ((Camera)Camera.main).gameObject.activeSelf){
 			gunfiresource = ((Camera)Camera.main).gameObject.AddComponent<AudioSource>();
 		}else{
 			gunfiresource = zoomcamera.gameObject.AddComponent<AudioSource>();
@@ -233,10 +237,11 @@ public class CheckPointManager : MonoBehaviour {
 		if(!gunfiresource.isPlaying){
 			gunfiresource.PlayOneShot(gunfireclip);
 		}
+		Destroy(gunfiresource, gunfireclip.length);
 	}
 	
 	public static void PlayButton(){
-		if(((Camera)Camera.main).gameObject.activeSelf){
+		if(Camera.main != null && ((Camera)Camera.main).gameObject.activeSelf){
 			buttonsource = ((Camera)Camera.main).gameObject.AddComponent<AudioSource>();
 		}else{
 			buttonsource = zoomcamera.gameObject.AddComponent<AudioSource>();
@@ -246,5 +251,6 @@ public class CheckPointManager : MonoBehaviour {
 		if(!buttonsource.isPlaying){
 			buttonsource.PlayOneShot(buttonplayclip);
 		}
+		Destroy(buttonsource, buttonplayclip.length);
 	}
 }

@@ -32,9 +32,11 @@ public class CheckPointWeapon : MonoBehaviour {
 			if(this.gameObject.activeSelf){
 				for(int i = 0 ; i < weapons.Count ; ++i){
 					// Destroyed enemies compare equal to null and are dropped from the list;
-					// removing shifts the next entry into this index, so it is checked next frame.
+					// removing shifts the next entry into this index, so the index steps back to
+					// check it too.
 					if(weapons[i] == null) {
 						weapons.Remove(weapons[i]);
+						--i;
 					}
 					
 					// The count is checked inside the loop, so an empty list at start never

@@ -27,6 +27,7 @@ public class Slider : MonoBehaviour {
 	public Transform Tank_1, Tank_2, Tank_3, Tank_4;
 	public int texture_1, texture_2, texture_3, texture_4;
 	public bool is_right_direction, is_left_direction;
+	bool is_play;
 	public Texture right_original_texture, left_original_texture;
 	public Texture right_down_texture, left_down_texture;
 	public GUITexture playguitexture, menuguitexture;
@@ -104,11 +105,13 @@ public class Slider : MonoBehaviour {
 					is_left_direction=true;
 				}
 			}
-			if(playguitexture.HitTest(Input.mousePosition))
+			// is_play lets only the first press add the loader.
+			if(playguitexture.HitTest(Input.mousePosition) && !is_play)
 			{
 				playguitexture.texture = playdowntexture;
 				audiosource.PlayOneShot(buttonclip);
 				StartCoroutine(WaitAndLoadPlay());
+				is_play = true;
 			}
 			if(menuguitexture.HitTest(Input.mousePosition))
 			{

@@ -64,6 +64,7 @@ public class TouchControl : MonoBehaviour
 	void InitiliseData()
 	{	
 		turret_rotate_value = 0;
+		gunrotatevalue = 0;
 		accelerate_texture.texture = _accelerate;
 		brakeinput = 0;
 		accelerate_value = 0;
@@ -274,22 +275,18 @@ public class TouchControl : MonoBehaviour
 					}
 				}
 			}
-			// Ending or cancelling a touch on the pad clears is_acceleration, which lets Update
-			// start the decay.
-			if(accelerate_input.HitTest(touch.position))
+			// Ending or cancelling a touch clears is_acceleration, which lets Update start the decay;
+			// it may lie off the pad, where a throttle touch can slide before it is lifted. A held
+			// pad touch sets the flag again.
+			if(touch.phase == TouchPhase.Canceled || touch.phase == TouchPhase.Ended)
 			{
-				
-				if(touch.phase == TouchPhase.Canceled || touch.phase == TouchPhase.Ended)
-				{
-					is_acceleration = false;
-				}
+				is_acceleration = false;
 			}
 		}
 	}
 	
 	/// <summary>
-	/// Returns 1 or 0 from the first stationary touch alone; a stationary touch elsewhere hides a
-	/// held brake.
+	/// Returns 1 while any stationary touch holds the brake, else 0.
 	/// </summary>
 	int BrakeOperation()
 	{
@@ -300,10 +297,6 @@ public class TouchControl : MonoBehaviour
 						if(brake_texture.HitTest((Vector3)(touch.position)) == true && brake_texture.gameObject.activeSelf)
 						{
 							return 1;
-						}
-						else
-						{
-							return 0;
 						}
 					}
 				}
@@ -334,8 +327,8 @@ public class TouchControl : MonoBehaviour
 					break;
 				}
 			}
-			// A touch that ends, cancels or moves stops turning, even one outside the button,
-			// because of the second test.
+			// A touch that ends, cancels or moves on the button stops turning, and so does one that
+			// slides off it; other fingers leave the turn alone.
 			if(touch.phase== TouchPhase.Ended || touch.phase == TouchPhase.Canceled || touch.phase == TouchPhase.Moved)
 			{
 					if(turret_rotate.HitTest((Vector3)(touch.position)) && turret_rotate.gameObject.activeSelf)
@@ -344,7 +337,7 @@ public class TouchControl : MonoBehaviour
 						is_turret_rotate = false;
 						break;
 					}
-					if(!turret_rotate.HitTest((Vector3)(touch.position)))
+					if(!turret_rotate.HitTest((Vector3)(touch.position)) && turret_rotate.HitTest((Vector3)(touch.position - touch.deltaPosition)))
 					{
 						turret_rotate_value = 0;
 						is_turret_rotate = false;
@@ -378,7 +371,7 @@ public class TouchControl : MonoBehaviour
 	
 	/// <summary>
 	/// Pitch input is clamped to 0..1 up or -1..0 down and resets to 0 when a touch on the button
-	/// is released or moved.
+	/// is released or moved, or slides off it.
 	/// </summary>
 	void TurretUpRotationOperation() 
 	{
@@ -403,7 +396,7 @@ public class TouchControl : MonoBehaviour
 			}
 			if(touch.phase== TouchPhase.Ended || touch.phase == TouchPhase.Canceled || touch.phase == TouchPhase.Moved)
 			{
-				if(gun_rotate.HitTest((Vector3)(touch.position)) && gun_rotate.gameObject.activeSelf)
+				if((gun_rotate.HitTest((Vector3)(touch.position)) || gun_rotate.HitTest((Vector3)(touch.position - touch.deltaPosition))) && gun_rotate.gameObject.activeSelf)
 				{
 					gunrotatevalue = 0;
 				}

@@ -115,6 +115,12 @@ public class TankTests : GameTest
 		Assert.Equal("reverse", Button("accelerate_texture").texture.name);
 		Touch("accelerate_input", TouchPhase.Stationary, 100);
 		Assert.Equal(-1f, TouchControl.accelerate_value);
+
+		Host.SetTouches(new Touch(0, new Vector2(600f, 600f), TouchPhase.Moved));
+		Host.Frame();
+		Host.SetTouches(new Touch(0, new Vector2(600f, 600f), TouchPhase.Ended));
+		Host.Run(1f);
+		Assert.InRange(TouchControl.accelerate_value, -0.4f, -0.3f);
 	}
 
 	[Fact]
@@ -124,6 +130,10 @@ public class TankTests : GameTest
 		Assert.Equal(1, TouchControl.brakeinput);
 		Host.Frame();
 		Assert.Equal(0, TouchControl.brakeinput);
+		Host.SetTouches(new Touch(0, Scenes.Centre(Button("accelerate_input")), TouchPhase.Stationary),
+			new Touch(1, Scenes.Centre(Button("brake_texture")), TouchPhase.Stationary));
+		Host.Frame();
+		Assert.Equal(1, TouchControl.brakeinput);
 
 		Touch("turret_rotate", TouchPhase.Stationary, 10);
 		Assert.Equal(0.4f, TouchControl.turret_rotate_value, 3);
@@ -160,6 +170,8 @@ public class TankTests : GameTest
 		Assert.False(controls.maincamera.gameObject.activeSelf);
 		Assert.True(controls.laserobject.gameObject.activeSelf);
 		Assert.Equal("zoom_in", Button("zoom_texture").texture.name);
+		Touch("shoot_texture", TouchPhase.Ended);
+		Assert.Same(zoom, CheckPointManager.tankfiresource.gameObject);
 	}
 
 	[Fact]

@@ -32,6 +32,11 @@ namespace UnityEngine
 		/// </summary>
 		public static void Destroy(Object obj) { Host.QueueDestroy(obj); }
 
+		/// <summary>
+		/// Takes effect at the end of the first frame that is t seconds or more later.
+		/// </summary>
+		public static void Destroy(Object obj, float t) { Host.QueueDestroy(obj, t); }
+
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			return Host.Clone(original, position, rotation);

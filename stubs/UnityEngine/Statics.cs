@@ -22,6 +22,7 @@ namespace UnityEngine
 	{
 		public int fingerId;
 		public Vector2 position;
+		public Vector2 deltaPosition;
 		public TouchPhase phase;
 
 		public Touch(int fingerId, Vector2 position, TouchPhase phase)
