@@ -7,7 +7,7 @@ using UnityEngine;
 public static class Scenes
 {
 	public const int SplashScreen = 0, LevelSelection = 1, Preloader = 2, FirstLevel = 3, SecondLevel = 4, LevelComplete = 5, LevelFailed = 6;
-	public const int Tiles = 21;
+	public const int Tiles = 50;
 
 	public static void Register()
 	{
@@ -108,7 +108,6 @@ public static class Scenes
 			Set(manager, "_level" + level, Tex("level" + level));
 			Set(manager, "_level" + level + "_glow", Tex("level" + level + "_glow"));
 			Set(manager, "Level_" + level, level + 2);
-			if (level > Tiles) continue;
 			Set(manager, "Level" + level, Quad("Level" + level + "Button", TilePosition(level), "locked", "Buttons"));
 			manager.seconds.Add(30);
 		}

@@ -340,6 +340,8 @@ public class LevelSelectionManager : MonoBehaviour {
 	{
 		for(int i = 0; i < 50 ; i++)
 		{
+		// Label i starts at "0:00" and keeps it unless its level has a saved time below.
+		timetext [i].text = "0:00";
 		if(PlayerData.getFirstLevelTime() > 0.0f)
 		{
 				// The saved time is shown to two decimals. For example, 12.347 floors to 12, the
@@ -550,8 +552,6 @@ public class LevelSelectionManager : MonoBehaviour {
 				timetext[49].text = ((int)Mathf.Floor(PlayerData.getFiftyLevelTime()) + float.Parse((PlayerData.getFiftyLevelTime() - (int)Mathf.Floor(PlayerData.getFiftyLevelTime())).ToString("f2"))) + "";
 		}
 		
-		timetext [i].text = "0:00";
-		
 		}
 
 	}
@@ -576,8 +576,7 @@ public class LevelSelectionManager : MonoBehaviour {
 			int levelCount = PlayerData.getLevel();
 			
 
-			// The loop counts upward, so when a tile object is reused for a later level, the later
-			// assignment overwrites the earlier one.
+			// Each value i from 4 up opens tile i - 2; 52 opens Level50.
 			for(int i = 4 ; i <= levelCount ; i++)
 			{
 				if(i == 4)
@@ -658,125 +657,123 @@ public class LevelSelectionManager : MonoBehaviour {
 				}
 				else if(i == 23)
 				{
-					// From here on, the tile objects Level2 to Level20 are given the textures for
-					// later levels. For example, i = 23 puts _level21 on Level2.
-					Level2.transform.renderer.material.mainTexture = _level21;
+					Level21.transform.renderer.material.mainTexture = _level21;
 				}
 				else if(i == 24)
 				{
-					Level3.transform.renderer.material.mainTexture = _level22;
+					Level22.transform.renderer.material.mainTexture = _level22;
 				}
 				else if(i == 25)
 				{
-					Level4.transform.renderer.material.mainTexture = _level23;
+					Level23.transform.renderer.material.mainTexture = _level23;
 				}
 				else if(i == 26)
 				{
-					Level5.transform.renderer.material.mainTexture = _level24;
+					Level24.transform.renderer.material.mainTexture = _level24;
 				}	
 				else if(i == 27)
 				{
-					Level6.transform.renderer.material.mainTexture = _level25;
+					Level25.transform.renderer.material.mainTexture = _level25;
 				}
 				else if(i == 28)
 				{
-					Level7.transform.renderer.material.mainTexture = _level26;
+					Level26.transform.renderer.material.mainTexture = _level26;
 				}
 				else if(i == 29)
 				{
-					Level8.transform.renderer.material.mainTexture = _level27;
+					Level27.transform.renderer.material.mainTexture = _level27;
 				}
 				else if(i == 30)
 				{
-					Level9.transform.renderer.material.mainTexture = _level28;
+					Level28.transform.renderer.material.mainTexture = _level28;
 				}
 				else if(i == 31)
 				{
-					Level10.transform.renderer.material.mainTexture = _level29;
+					Level29.transform.renderer.material.mainTexture = _level29;
 				}
 				else if(i == 32)
 				{
-					Level11.transform.renderer.material.mainTexture = _level30;
+					Level30.transform.renderer.material.mainTexture = _level30;
 				}
 				else if(i == 33)
 				{
-					Level12.transform.renderer.material.mainTexture = _level31;
+					Level31.transform.renderer.material.mainTexture = _level31;
 				}
 				else if(i == 34)
 				{
-					Level13.transform.renderer.material.mainTexture = _level32;
+					Level32.transform.renderer.material.mainTexture = _level32;
 				}
 				else if(i == 35)
 				{
-					Level14.transform.renderer.material.mainTexture = _level33;
+					Level33.transform.renderer.material.mainTexture = _level33;
 				}
 				else if(i == 36)
 				{
-					Level15.transform.renderer.material.mainTexture = _level34;
+					Level34.transform.renderer.material.mainTexture = _level34;
 				}
 				else if(i == 37)
 				{
-					Level16.transform.renderer.material.mainTexture = _level35;
+					Level35.transform.renderer.material.mainTexture = _level35;
 				}
 				else if(i == 38)
 				{
-					Level17.transform.renderer.material.mainTexture = _level36;
+					Level36.transform.renderer.material.mainTexture = _level36;
 				}
 				else if(i == 39)
 				{
-					Level18.transform.renderer.material.mainTexture = _level37;
+					Level37.transform.renderer.material.mainTexture = _level37;
 				}
 				else if(i == 40)
 				{
-					Level19.transform.renderer.material.mainTexture = _level38;
+					Level38.transform.renderer.material.mainTexture = _level38;
 				}
 				else if(i == 41)
 				{
-					Level20.transform.renderer.material.mainTexture = _level39;
+					Level39.transform.renderer.material.mainTexture = _level39;
 				}
 				else if(i == 42)
 				{
-					Level2.transform.renderer.material.mainTexture = _level40;
+					Level40.transform.renderer.material.mainTexture = _level40;
 				}
 				else if(i == 43)
 				{
-					Level3.transform.renderer.material.mainTexture = _level41;
+					Level41.transform.renderer.material.mainTexture = _level41;
 				}
 				else if(i == 44)
 				{
-					Level4.transform.renderer.material.mainTexture = _level42;
+					Level42.transform.renderer.material.mainTexture = _level42;
 				}
 				else if(i == 45)
 				{
-					Level5.transform.renderer.material.mainTexture = _level43;
+					Level43.transform.renderer.material.mainTexture = _level43;
 				}	
 				else if(i == 46)
 				{
-					Level6.transform.renderer.material.mainTexture = _level44;
+					Level44.transform.renderer.material.mainTexture = _level44;
 				}
 				else if(i == 47)
 				{
-					Level7.transform.renderer.material.mainTexture = _level45;
+					Level45.transform.renderer.material.mainTexture = _level45;
 				}
 				else if(i == 48)
 				{
-					Level8.transform.renderer.material.mainTexture = _level46;
+					Level46.transform.renderer.material.mainTexture = _level46;
 				}
 				else if(i == 49)
 				{
-					Level9.transform.renderer.material.mainTexture = _level47;
+					Level47.transform.renderer.material.mainTexture = _level47;
 				}
 				else if(i == 50)
 				{
-					Level10.transform.renderer.material.mainTexture = _level48;
+					Level48.transform.renderer.material.mainTexture = _level48;
 				}
 				else if(i == 51)
 				{
-					Level10.transform.renderer.material.mainTexture = _level49;
+					Level49.transform.renderer.material.mainTexture = _level49;
 				}
 				else if(i == 52)
 				{
-					Level10.transform.renderer.material.mainTexture = _level50;
+					Level50.transform.renderer.material.mainTexture = _level50;
 				}
 				
 			}
@@ -897,123 +894,123 @@ public class LevelSelectionManager : MonoBehaviour {
 				}
 				else if(i == 23)
 				{
-					Level2.transform.renderer.material.mainTexture = _level21;
+					Level21.transform.renderer.material.mainTexture = _level21;
 				}
 				else if(i == 24)
 				{
-					Level3.transform.renderer.material.mainTexture = _level22;
+					Level22.transform.renderer.material.mainTexture = _level22;
 				}
 				else if(i == 25)
 				{
-					Level4.transform.renderer.material.mainTexture = _level23;
+					Level23.transform.renderer.material.mainTexture = _level23;
 				}
 				else if(i == 26)
 				{
-					Level5.transform.renderer.material.mainTexture = _level24;
+					Level24.transform.renderer.material.mainTexture = _level24;
 				}	
 				else if(i == 27)
 				{
-					Level6.transform.renderer.material.mainTexture = _level25;
+					Level25.transform.renderer.material.mainTexture = _level25;
 				}
 				else if(i == 28)
 				{
-					Level7.transform.renderer.material.mainTexture = _level26;
+					Level26.transform.renderer.material.mainTexture = _level26;
 				}
 				else if(i == 29)
 				{
-					Level8.transform.renderer.material.mainTexture = _level27;
+					Level27.transform.renderer.material.mainTexture = _level27;
 				}
 				else if(i == 30)
 				{
-					Level9.transform.renderer.material.mainTexture = _level28;
+					Level28.transform.renderer.material.mainTexture = _level28;
 				}
 				else if(i == 31)
 				{
-					Level10.transform.renderer.material.mainTexture = _level29;
+					Level29.transform.renderer.material.mainTexture = _level29;
 				}
 				else if(i == 32)
 				{
-					Level11.transform.renderer.material.mainTexture = _level30;
+					Level30.transform.renderer.material.mainTexture = _level30;
 				}
 				else if(i == 33)
 				{
-					Level12.transform.renderer.material.mainTexture = _level31;
+					Level31.transform.renderer.material.mainTexture = _level31;
 				}
 				else if(i == 34)
 				{
-					Level13.transform.renderer.material.mainTexture = _level32;
+					Level32.transform.renderer.material.mainTexture = _level32;
 				}
 				else if(i == 35)
 				{
-					Level14.transform.renderer.material.mainTexture = _level33;
+					Level33.transform.renderer.material.mainTexture = _level33;
 				}
 				else if(i == 36)
 				{
-					Level15.transform.renderer.material.mainTexture = _level34;
+					Level34.transform.renderer.material.mainTexture = _level34;
 				}
 				else if(i == 37)
 				{
-					Level16.transform.renderer.material.mainTexture = _level35;
+					Level35.transform.renderer.material.mainTexture = _level35;
 				}
 				else if(i == 38)
 				{
-					Level17.transform.renderer.material.mainTexture = _level36;
+					Level36.transform.renderer.material.mainTexture = _level36;
 				}
 				else if(i == 39)
 				{
-					Level18.transform.renderer.material.mainTexture = _level37;
+					Level37.transform.renderer.material.mainTexture = _level37;
 				}
 				else if(i == 40)
 				{
-					Level19.transform.renderer.material.mainTexture = _level38;
+					Level38.transform.renderer.material.mainTexture = _level38;
 				}
 				else if(i == 41)
 				{
-					Level20.transform.renderer.material.mainTexture = _level39;
+					Level39.transform.renderer.material.mainTexture = _level39;
 				}
 				else if(i == 42)
 				{
-					Level2.transform.renderer.material.mainTexture = _level40;
+					Level40.transform.renderer.material.mainTexture = _level40;
 				}
 				else if(i == 43)
 				{
-					Level3.transform.renderer.material.mainTexture = _level41;
+					Level41.transform.renderer.material.mainTexture = _level41;
 				}
 				else if(i == 44)
 				{
-					Level4.transform.renderer.material.mainTexture = _level42;
+					Level42.transform.renderer.material.mainTexture = _level42;
 				}
 				else if(i == 45)
 				{
-					Level5.transform.renderer.material.mainTexture = _level43;
+					Level43.transform.renderer.material.mainTexture = _level43;
 				}	
 				else if(i == 46)
 				{
-					Level6.transform.renderer.material.mainTexture = _level44;
+					Level44.transform.renderer.material.mainTexture = _level44;
 				}
 				else if(i == 47)
 				{
-					Level7.transform.renderer.material.mainTexture = _level45;
+					Level45.transform.renderer.material.mainTexture = _level45;
 				}
 				else if(i == 48)
 				{
-					Level8.transform.renderer.material.mainTexture = _level46;
+					Level46.transform.renderer.material.mainTexture = _level46;
 				}
 				else if(i == 49)
 				{
-					Level9.transform.renderer.material.mainTexture = _level47;
+					Level47.transform.renderer.material.mainTexture = _level47;
 				}
 				else if(i == 50)
 				{
-					Level10.transform.renderer.material.mainTexture = _level48;
+					Level48.transform.renderer.material.mainTexture = _level48;
 				}
 				else if(i == 51)
 				{
-					Level10.transform.renderer.material.mainTexture = _level49;
+					Level49.transform.renderer.material.mainTexture = _level49;
 				}
 				else if(i == 52)
 				{
-					Level10.transform.renderer.material.mainTexture = _level50;
+					Level50.transform.renderer.material.mainTexture = _level50;
 				}
 
 			}
@@ -1374,7 +1371,7 @@ public class LevelSelectionManager : MonoBehaviour {
 				}
 
 				
-				if(hit.transform.gameObject.name == "Level21Button" && Level20.renderer.material.mainTexture == _level20)
+				if(hit.transform.gameObject.name == "Level21Button" && Level21.renderer.material.mainTexture == _level21)
 				{
 						Manager.targetseconds = seconds[20];
 

@@ -814,8 +814,7 @@ public class PlayerData  {
 
 
 	/// <summary>
-	/// Returns the stored best time for a level. It returns 0 both when none has been saved and for
-	/// any level not listed in this switch, so callers cannot tell those two cases apart.
+	/// Returns the stored best time for a level, or 0 when none has been saved.
 	/// </summary>
 	public static float getTimeOperation(GameManager.LEVEL levels){
 		switch(levels){
@@ -859,9 +858,67 @@ public class PlayerData  {
 			return getNinteenLevelTime();
 		case GameManager.LEVEL.TWENTY :
 			return getTwentyLevelTime();
+		case GameManager.LEVEL.TWENTYONE :
+			return getTwentyOneLevelTime();
+		case GameManager.LEVEL.TWENTYTWO :
+			return getTwentyTwoLevelTime();
+		case GameManager.LEVEL.TWENTYTHREE :
+			return getTwentyThreeLevelTime();
+		case GameManager.LEVEL.TWENTYFOUR :
+			return getTwentyFourLevelTime();
+		case GameManager.LEVEL.TWENTYFIVE :
+			return getTwentyFiveLevelTime();
+		case GameManager.LEVEL.TWENTYSIX :
+			return getTwentySixLevelTime();
+		case GameManager.LEVEL.TWENTYSEVEN :
+			return getTwentySevenLevelTime();
+		case GameManager.LEVEL.TWENTYEIGHT :
+			return getTwentyEightLevelTime();
+		case GameManager.LEVEL.TWENTYNINE :
+			return getTwentyNineLevelTime();
+		case GameManager.LEVEL.THIRTY :
+			return getThirtyLevelTime();
+		case GameManager.LEVEL.THIRTYONE :
+			return getThirtyOneLevelTime();
+		case GameManager.LEVEL.THIRTYTWO :
+			return getThirtyTwoLevelTime();
+		case GameManager.LEVEL.THIRTYTHREE :
+			return getThirtyThreeLevelTime();
+		case GameManager.LEVEL.THIRTYFOUR :
+			return getThirtyFourLevelTime();
+		case GameManager.LEVEL.THIRTYFIVE :
+			return getThirtyFiveLevelTime();
+		case GameManager.LEVEL.THIRTYSIX :
+			return getThirtySixLevelTime();
+		case GameManager.LEVEL.THIRTYSEVEN :
+			return getThirtySevenLevelTime();
+		case GameManager.LEVEL.THIRTYEIGHT :
+			return getThirtyEightLevelTime();
+		case GameManager.LEVEL.THIRTYNINE :
+			return getThirtyNineLevelTime();
+		case GameManager.LEVEL.FOURTY :
+			return getFourtyLevelTime();
+		case GameManager.LEVEL.FOURTYONE :
+			return getFourtyOneLevelTime();
+		case GameManager.LEVEL.FOURTYTWO :
+			return getFourtyTwoLevelTime();
+		case GameManager.LEVEL.FOURTYTHREE :
+			return getFourtyThreeLevelTime();
+		case GameManager.LEVEL.FOURTYFOUR :
+			return getFourtyFourLevelTime();
+		case GameManager.LEVEL.FOURTYFIVE :
+			return getFourtyFiveLevelTime();
+		case GameManager.LEVEL.FOURTYSIX :
+			return getFourtySixLevelTime();
+		case GameManager.LEVEL.FOURTYSEVEN :
+			return getFourtySevenLevelTime();
+		case GameManager.LEVEL.FOURTYEIGHT :
+			return getFourtyEightLevelTime();
+		case GameManager.LEVEL.FOURTYNINE :
+			return getFourtyNineLevelTime();
+		case GameManager.LEVEL.FIFTY :
+			return getFiftyLevelTime();
 		}
-		// Any level without a case here falls through to 0, which is the same value used for "no
-		// time saved".
 		return 0;
 	}
 
@@ -927,6 +984,8 @@ public class PlayerData  {
 			return GameManager.LEVEL.TWENTYNINE;
 		case GameManager.LEVEL.TWENTYNINE:
 			return GameManager.LEVEL.THIRTY;
+		case GameManager.LEVEL.THIRTY:
+			return GameManager.LEVEL.THIRTYONE;
 		case GameManager.LEVEL.THIRTYONE:
 			return GameManager.LEVEL.THIRTYTWO;
 		case GameManager.LEVEL.THIRTYTWO:
@@ -968,9 +1027,10 @@ public class PlayerData  {
 			return GameManager.LEVEL.FOURTYNINE;
 		case GameManager.LEVEL.FOURTYNINE:
 			return GameManager.LEVEL.FIFTY;
-
+		// FIFTY has no successor, so finishing the last level keeps it the highest reached.
+		case GameManager.LEVEL.FIFTY:
+			return GameManager.LEVEL.FIFTY;
 		}
-		// FIFTY has no successor, so finishing the last level leads back to ONE.
 		return GameManager.LEVEL.ONE;
 	}
 
@@ -978,8 +1038,8 @@ public class PlayerData  {
 
 
 	/// <summary>
-	/// Maps a level to its scene number. Each listed level maps to its level number plus 2, so ONE
-	/// gives 3, TWENTY gives 22 and FIFTY gives 51. Scenes below 3 are outside this mapping.
+	/// Maps a level to its scene number. Each level maps to its level number plus 2, so ONE gives
+	/// 3, TWENTY gives 22 and FIFTY gives 52. Scenes below 3 are outside this mapping.
 	/// </summary>
 	public static int getCurrentLevel(GameManager.LEVEL level_mode){
 		switch (level_mode) {
@@ -1043,52 +1103,53 @@ public class PlayerData  {
 			return 30;
 		case GameManager.LEVEL.TWENTYNINE:
 			return 31;
-		case GameManager.LEVEL.THIRTYONE:
+		case GameManager.LEVEL.THIRTY:
 			return 32;
-		case GameManager.LEVEL.THIRTYTWO:
+		case GameManager.LEVEL.THIRTYONE:
 			return 33;
-		case GameManager.LEVEL.THIRTYTHREE:
+		case GameManager.LEVEL.THIRTYTWO:
 			return 34;
-		case GameManager.LEVEL.THIRTYFOUR:
+		case GameManager.LEVEL.THIRTYTHREE:
 			return 35;
-		case GameManager.LEVEL.THIRTYFIVE:
+		case GameManager.LEVEL.THIRTYFOUR:
 			return 36;
-		case GameManager.LEVEL.THIRTYSIX:
+		case GameManager.LEVEL.THIRTYFIVE:
 			return 37;
-		case GameManager.LEVEL.THIRTYSEVEN:
+		case GameManager.LEVEL.THIRTYSIX:
 			return 38;
-		case GameManager.LEVEL.THIRTYEIGHT:
+		case GameManager.LEVEL.THIRTYSEVEN:
 			return 39;
-		case GameManager.LEVEL.THIRTYNINE:
+		case GameManager.LEVEL.THIRTYEIGHT:
 			return 40;
+		case GameManager.LEVEL.THIRTYNINE:
+			return 41;
 
 
 		case GameManager.LEVEL.FOURTY:
-			return 41;
-		case GameManager.LEVEL.FOURTYONE:
 			return 42;
-		case GameManager.LEVEL.FOURTYTWO:
+		case GameManager.LEVEL.FOURTYONE:
 			return 43;
-		case GameManager.LEVEL.FOURTYTHREE:
+		case GameManager.LEVEL.FOURTYTWO:
 			return 44;
-		case GameManager.LEVEL.FOURTYFOUR:
+		case GameManager.LEVEL.FOURTYTHREE:
 			return 45;
-		case GameManager.LEVEL.FOURTYFIVE:
+		case GameManager.LEVEL.FOURTYFOUR:
 			return 46;
-		case GameManager.LEVEL.FOURTYSIX:
+		case GameManager.LEVEL.FOURTYFIVE:
 			return 47;
-		case GameManager.LEVEL.FOURTYSEVEN:
+		case GameManager.LEVEL.FOURTYSIX:
 			return 48;
-		case GameManager.LEVEL.FOURTYEIGHT:
+		case GameManager.LEVEL.FOURTYSEVEN:
 			return 49;
-		case GameManager.LEVEL.FOURTYNINE:
+		case GameManager.LEVEL.FOURTYEIGHT:
 			return 50;
-		case GameManager.LEVEL.FIFTY:
+		case GameManager.LEVEL.FOURTYNINE:
 			return 51;
+		case GameManager.LEVEL.FIFTY:
+			return 52;
 			 
 		}
 
-		// Any level without a case here gets scene 1.
 		return 1;
 	}
 
@@ -1135,6 +1196,66 @@ public class PlayerData  {
 			return GameManager.LEVEL.NINETEEN;
 		case 22:
 			return GameManager.LEVEL.TWENTY;
+		case 23:
+			return GameManager.LEVEL.TWENTYONE;
+		case 24:
+			return GameManager.LEVEL.TWENTYTWO;
+		case 25:
+			return GameManager.LEVEL.TWENTYTHREE;
+		case 26:
+			return GameManager.LEVEL.TWENTYFOUR;
+		case 27:
+			return GameManager.LEVEL.TWENTYFIVE;
+		case 28:
+			return GameManager.LEVEL.TWENTYSIX;
+		case 29:
+			return GameManager.LEVEL.TWENTYSEVEN;
+		case 30:
+			return GameManager.LEVEL.TWENTYEIGHT;
+		case 31:
+			return GameManager.LEVEL.TWENTYNINE;
+		case 32:
+			return GameManager.LEVEL.THIRTY;
+		case 33:
+			return GameManager.LEVEL.THIRTYONE;
+		case 34:
+			return GameManager.LEVEL.THIRTYTWO;
+		case 35:
+			return GameManager.LEVEL.THIRTYTHREE;
+		case 36:
+			return GameManager.LEVEL.THIRTYFOUR;
+		case 37:
+			return GameManager.LEVEL.THIRTYFIVE;
+		case 38:
+			return GameManager.LEVEL.THIRTYSIX;
+		case 39:
+			return GameManager.LEVEL.THIRTYSEVEN;
+		case 40:
+			return GameManager.LEVEL.THIRTYEIGHT;
+		case 41:
+			return GameManager.LEVEL.THIRTYNINE;
+		case 42:
+			return GameManager.LEVEL.FOURTY;
+		case 43:
+			return GameManager.LEVEL.FOURTYONE;
+		case 44:
+			return GameManager.LEVEL.FOURTYTWO;
+		case 45:
+			return GameManager.LEVEL.FOURTYTHREE;
+		case 46:
+			return GameManager.LEVEL.FOURTYFOUR;
+		case 47:
+			return GameManager.LEVEL.FOURTYFIVE;
+		case 48:
+			return GameManager.LEVEL.FOURTYSIX;
+		case 49:
+			return GameManager.LEVEL.FOURTYSEVEN;
+		case 50:
+			return GameManager.LEVEL.FOURTYEIGHT;
+		case 51:
+			return GameManager.LEVEL.FOURTYNINE;
+		case 52:
+			return GameManager.LEVEL.FIFTY;
 		}
 		// Unknown scene ids fall back to the first level rather than failing.
 		return GameManager.LEVEL.ONE;

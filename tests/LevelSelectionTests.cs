@@ -50,6 +50,19 @@ public class LevelSelectionTests : GameTest
 	}
 
 	[Fact]
+	public void ProgressPastLevelTwentyOpensTheLaterTilesAndLeavesTheEarlierOnes()
+	{
+		OpenSelection(23);
+		Assert.Equal("level2", Shown(2).name);
+		Assert.Equal("level20", Shown(20).name);
+		Assert.Equal("level21", Shown(21).name);
+		Tap(Scenes.TilePosition(21));
+		Assert.Equal("level21_glow", Shown(21).name);
+		Host.Run(0.6f);
+		Assert.Equal(23, Preloader.level_int);
+	}
+
+	[Fact]
 	public void TappingALockedTileDoesNothing()
 	{
 		OpenSelection(3);
