@@ -33,7 +33,8 @@ public class ArrowMovement : MonoBehaviour {
 		// alive.
 		Manager.is_arrow_exist = true;
 		StartCoroutine (WaitAndDestroy ());
-		// Both sources are added to the main camera, so they outlive this arrow.
+		// Both sources are added to the main camera, so they outlive this arrow until their
+		// sounds have played.
 		arrow_hook_source = Camera.main.gameObject.AddComponent<AudioSource>();
 		arrow_hook_source.playOnAwake = false;
 		arrow_hook_source.loop = false;
@@ -246,6 +247,8 @@ public class ArrowMovement : MonoBehaviour {
 	void OnDestroy()
 	{
 		Manager.is_arrow_exist = false;
+		Destroy(arrow_hook_source, audio_clip.length);
+		Destroy(aah_source, aah_clip.length);
 	}
 
 	void OnDisable()

@@ -15,6 +15,12 @@ public class FacebookPostScript : MonoBehaviour {
 		SPFacebook.instance.addEventListener("post_failed", OnPostFailed);
 		SPFacebook.instance.Init();
 	}
+	// The service outlives this object, so its listeners go with it.
+	void OnDestroy(){
+		SPFacebook.instance.removeEventListener("authentication_succeeded", OnAuth);
+		SPFacebook.instance.removeEventListener("post_succeeded", OnPost);
+		SPFacebook.instance.removeEventListener("post_failed", OnPostFailed);
+	}
 	void Start () {
 		if(SPFacebook.instance.IsLoggedIn){
 			statusLabel.text = "Logged In";

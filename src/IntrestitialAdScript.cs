@@ -41,4 +41,8 @@ public class IntrestitialAdScript : MonoBehaviour {
 	void IntrestitialLoaded(){
 		isIntrestitialLoaded = true;
 	}
+	// The ad service outlives this object, so its listener goes with it.
+	void OnDestroy(){
+		AndroidAdMobController.instance.removeEventListener("on_interstitial_ad_loaded", IntrestitialLoaded);
+	}
 }

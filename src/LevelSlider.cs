@@ -79,12 +79,16 @@ public class LevelSlider : MonoBehaviour {
 		// one press moves one page.
 		if(is_forward){
 			mode=PositiveswitchMovement(mode);
-			audiosource.PlayOneShot(buttonclip);
+			if(LevelSelectionManager.sound){
+				audiosource.PlayOneShot(buttonclip);
+			}
 			is_forward=!is_forward;
 		}
 		if(is_backward){
 			mode=NegativeswitchMovement(mode);
-			audiosource.PlayOneShot(buttonclip);
+			if(LevelSelectionManager.sound){
+				audiosource.PlayOneShot(buttonclip);
+			}
 			is_backward=!is_backward;
 		}
 
@@ -148,11 +152,12 @@ public class LevelSlider : MonoBehaviour {
 					ForwardPressed();
 				}
 			}
-			// Releasing the button restores both arrow textures, whichever one was pressed.
-			if(Input.GetMouseButtonUp(0)){
-				forward_gui_texture.texture=forwardOriginalTexture;
-				backward_gui_texture.texture=backwardOriginalTexture;
-			}
+		}
+		// Releasing the button or the swiping finger restores both arrow textures, whichever one
+		// was pressed.
+		if(Input.GetMouseButtonUp(0)){
+			forward_gui_texture.texture=forwardOriginalTexture;
+			backward_gui_texture.texture=backwardOriginalTexture;
 		}
 	}
 

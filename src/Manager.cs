@@ -90,7 +90,7 @@ public class Manager : MonoBehaviour {
 
 	}
 	void TimeOutOperation(){
-		if(seconds>targetseconds &&!GamePlayManager.is_gameover){
+		if(minutes*60+seconds>targetseconds &&!GamePlayManager.is_gameover){
 			GamePlayManager.is_gameover=!GamePlayManager.is_gameover;
 		}
 	}
@@ -155,7 +155,7 @@ public class Manager : MonoBehaviour {
 		int dessecond=(int)Mathf.Floor(seconds+milliseconds/100);
 		// Fraction rounded to two places; 3 s and 45.678 hundredths gives 3.46.
 		float desmilli=float.Parse((seconds+milliseconds/100-dessecond).ToString("f2"));
-		total_time=dessecond+desmilli;
+		total_time=minutes*60+dessecond+desmilli;
 	}
 	IEnumerator WaitAndTimeOperation(){
 		yield return new WaitForSeconds(0.1f);

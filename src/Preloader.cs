@@ -49,12 +49,12 @@ public class Preloader : MonoBehaviour {
 		{
 			if(framePointer < texture.Length)
 			{
-				// Incrementing before indexing means texture[0] is never shown after the first
-				// frame, and resetting at Length-1 keeps the index in range.
-				framePointer++;
+				// Showing before incrementing cycles through every texture, and resetting at Length
+				// keeps the index in range.
 				preloadermaterial.mainTexture = texture[framePointer];
+				framePointer++;
 				
-				if(framePointer == texture.Length-1)
+				if(framePointer == texture.Length)
 				{
 					framePointer = 0;
 				}
@@ -91,8 +91,8 @@ public class Preloader : MonoBehaviour {
 	{
 		
 		yield return new WaitForSeconds(0.01f);
-		// If the scene is not fully streamed, only percentageLoaded is set and no retry follows,
-		// because is_loaded is already false.
+		// If the scene is not fully streamed, percentageLoaded is set and is_loaded is set again,
+		// so the next frame tries once more.
 		if(Application.GetStreamProgressForLevel(level_int) == 1)
 			{
 			Application.LoadLevel(level_int);
@@ -101,6 +101,7 @@ public class Preloader : MonoBehaviour {
 		else
 		{
 			percentageLoaded = Application.GetStreamProgressForLevel(level_int) * 100;
+			is_loaded = true;
 		}
 	} 
 	 

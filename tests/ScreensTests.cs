@@ -51,11 +51,18 @@ public class ScreensTests : GameTest
 		Assert.Equal("25 %", loader.text.text);
 		HashSet<Texture> shown = new HashSet<Texture>();
 		for (int frame = 0; frame < 20; frame++, Host.Frame()) shown.Add(loader.preloadermaterial.mainTexture);
-		Assert.True(shown.SetEquals(new[] { loader.texture[1], loader.texture[2] }));
+		Assert.True(shown.SetEquals(loader.texture));
 
 		RunUntil(() => Application.loadedLevel == Scenes.LevelSelection, 2f);
 		Assert.True(loader == null);
 		Assert.Null(GameObject.Find("Preloader"));
+
+		Preloader.level_int = Host.SceneCount;
+		Host.Load(Scenes.Preloader);
+		Host.Run(2f);
+		Assert.Equal(Scenes.Preloader, Application.loadedLevel);
+		Host.RegisterScene("Streamed", () => Scenes.Camera());
+		RunUntil(() => Application.loadedLevel == Preloader.level_int, 0.1f);
 	}
 
 	static void OpenScreen(int scene)
@@ -80,6 +87,11 @@ public class ScreensTests : GameTest
 		Assert.Equal(Scenes.SecondLevel, Preloader.level_int);
 		Assert.NotNull(GameObject.Find("Preloader"));
 		Assert.Equal(Scenes.LevelComplete, Application.loadedLevel);
+
+		Preloader.level_int = 33;
+		PlayerData.setThirtyOneLevelTime(75.5f);
+		OpenScreen(Scenes.LevelComplete);
+		Assert.Equal("75.5", Find<TextMesh>("Time").text);
 	}
 
 	[Fact]

@@ -31,6 +31,11 @@ public abstract class ServiceStandIn<T> : MonoBehaviour where T : ServiceStandIn
 		listeners[eventName].Add(handler);
 	}
 
+	public void removeEventListener(string eventName, Action handler)
+	{
+		if (listeners.ContainsKey(eventName)) listeners[eventName].Remove(handler);
+	}
+
 	protected void Raise(string eventName, Action before = null)
 	{
 		StartCoroutine(RaiseNextFrame(eventName, before));
