@@ -141,14 +141,14 @@ public class CheckPointManager : MonoBehaviour {
 	/// </summary>
 	public void PlayBG(){
 		//main camera bg sound
-		bg_source = ((Camera)Camera.main).transform.gameObject.AddComponent<AudioSource>();
+		bg_source = Camera.main.transform.gameObject.AddComponent<AudioSource>();
 		bg_source.clip = theme_bg_clip;
 		bg_source.playOnAwake = true;
 		bg_source.volume = 0.5f;
 		bg_source.loop = true;
 		bg_source.Play();
 
-		bg_source_2 = ((Camera)Camera.main).transform.gameObject.AddComponent<AudioSource>();
+		bg_source_2 = Camera.main.transform.gameObject.AddComponent<AudioSource>();
 		bg_source_2.clip = drummerclip;
 		bg_source_2.playOnAwake = true;
 		bg_source_2.volume = 0.5f;
@@ -182,8 +182,8 @@ public class CheckPointManager : MonoBehaviour {
 	public static void PlayFireShot(){
 		// Plays on the main camera if it is active, else on the zoom camera; Camera.main is null
 		// while the main camera is switched off for the zoom view.
-		if(Camera.main != null && ((Camera)Camera.main).gameObject.activeSelf){
-			tankfiresource = ((Camera)Camera.main).gameObject.AddComponent<AudioSource>();
+		if(Camera.main != null && Camera.main.gameObject.activeSelf){
+			tankfiresource = Camera.main.gameObject.AddComponent<AudioSource>();
 		}else{
 			tankfiresource = zoomcamera.gameObject.AddComponent<AudioSource>();
 		}
@@ -196,8 +196,8 @@ public class CheckPointManager : MonoBehaviour {
 	}
 	
 	public static void TurretExplosion(){
-		if(Camera.main != null && ((Camera)Camera.main).gameObject.activeSelf){
-			turretexplosion = ((Camera)Camera.main).gameObject.AddComponent<AudioSource>();
+		if(Camera.main != null && Camera.main.gameObject.activeSelf){
+			turretexplosion = Camera.main.gameObject.AddComponent<AudioSource>();
 		}else{
 			turretexplosion = zoomcamera.gameObject.AddComponent<AudioSource>();
 		}
@@ -210,8 +210,8 @@ public class CheckPointManager : MonoBehaviour {
 	}
 	
 	public static void TankExplosion(){
-		if(Camera.main != null && ((Camera)Camera.main).gameObject.activeSelf){
-			bombexplosion = ((Camera)Camera.main).gameObject.AddComponent<AudioSource>();
+		if(Camera.main != null && Camera.main.gameObject.activeSelf){
+			bombexplosion = Camera.main.gameObject.AddComponent<AudioSource>();
 			bombexplosion.clip = bombexplosive;
 			if(!bombexplosion.isPlaying){
 				bombexplosion.PlayOneShot(bombexplosive);
@@ -227,8 +227,8 @@ public class CheckPointManager : MonoBehaviour {
 	}
 
 	public static void GunFireOpertion(){
-		if(Camera.main != null && ((Camera)Camera.main).gameObject.activeSelf){
-			gunfiresource = ((Camera)Camera.main).gameObject.AddComponent<AudioSource>();
+		if(Camera.main != null && Camera.main.gameObject.activeSelf){
+			gunfiresource = Camera.main.gameObject.AddComponent<AudioSource>();
 		}else{
 			gunfiresource = zoomcamera.gameObject.AddComponent<AudioSource>();
 		}
@@ -241,8 +241,8 @@ public class CheckPointManager : MonoBehaviour {
 	}
 	
 	public static void PlayButton(){
-		if(Camera.main != null && ((Camera)Camera.main).gameObject.activeSelf){
-			buttonsource = ((Camera)Camera.main).gameObject.AddComponent<AudioSource>();
+		if(Camera.main != null && Camera.main.gameObject.activeSelf){
+			buttonsource = Camera.main.gameObject.AddComponent<AudioSource>();
 		}else{
 			buttonsource = zoomcamera.gameObject.AddComponent<AudioSource>();
 		}

@@ -52,7 +52,7 @@ public class CheckPointWeapon : MonoBehaviour {
 				HideWeapons();
 			}
 		}catch(Exception e){
-			Debug.Log(string.Empty + e.Message);
+			Debug.Log(e.Message);
 		}
 	}
 

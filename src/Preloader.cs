@@ -74,7 +74,7 @@ public class Preloader : MonoBehaviour {
 			preloaderpivot.localScale = new Vector3 (preloaderpivot.localScale.x + increment_factor, preloaderpivot.localScale.y, preloaderpivot.localScale.z);
 			
 			// A scale of 0.37 shows "37 %"; the cast truncates rather than rounds.
-			text.text = string.Empty + (int)(preloaderpivot.localScale.x*100) + " %";
+			text.text = (int)(preloaderpivot.localScale.x*100) + " %";
 
 		}
 		// is_loaded is flipped right after starting the coroutine, so WaitAndLoad starts only

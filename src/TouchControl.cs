@@ -238,7 +238,7 @@ public class TouchControl : MonoBehaviour
 		{	
 			if(touch.phase== TouchPhase.Ended)
 			{
-				if(accelerate_texture.HitTest((Vector3)(touch.position)) && accelerate_texture.gameObject.activeSelf)
+				if(accelerate_texture.HitTest(touch.position) && accelerate_texture.gameObject.activeSelf)
 				{
 					_is_accelerate = !_is_accelerate;
 					PlayButtonSound();
@@ -258,7 +258,7 @@ public class TouchControl : MonoBehaviour
 		{	
 			if(touch.phase== TouchPhase.Stationary)
 			{
-				if(accelerate_input.HitTest((Vector3)(touch.position)) && accelerate_input.gameObject.activeSelf)
+				if(accelerate_input.HitTest(touch.position) && accelerate_input.gameObject.activeSelf)
 				{
 					is_acceleration = true;
 					if(_is_accelerate)
@@ -294,7 +294,7 @@ public class TouchControl : MonoBehaviour
 				{
 			if(touch.phase== TouchPhase.Stationary)
 					{
-						if(brake_texture.HitTest((Vector3)(touch.position)) == true && brake_texture.gameObject.activeSelf)
+						if(brake_texture.HitTest(touch.position) == true && brake_texture.gameObject.activeSelf)
 						{
 							return 1;
 						}
@@ -313,7 +313,7 @@ public class TouchControl : MonoBehaviour
 		{
 			if(touch.phase== TouchPhase.Stationary)
 			{
-				if(turret_rotate.HitTest((Vector3)(touch.position)) && turret_rotate.gameObject.activeSelf)
+				if(turret_rotate.HitTest(touch.position) && turret_rotate.gameObject.activeSelf)
 				{
 					if(_is_up)
 					{
@@ -331,13 +331,13 @@ public class TouchControl : MonoBehaviour
 			// slides off it; other fingers leave the turn alone.
 			if(touch.phase== TouchPhase.Ended || touch.phase == TouchPhase.Canceled || touch.phase == TouchPhase.Moved)
 			{
-					if(turret_rotate.HitTest((Vector3)(touch.position)) && turret_rotate.gameObject.activeSelf)
+					if(turret_rotate.HitTest(touch.position) && turret_rotate.gameObject.activeSelf)
 					{	
 						turret_rotate_value = 0;
 						is_turret_rotate = false;
 						break;
 					}
-					if(!turret_rotate.HitTest((Vector3)(touch.position)) && turret_rotate.HitTest((Vector3)(touch.position - touch.deltaPosition)))
+					if(!turret_rotate.HitTest(touch.position) && turret_rotate.HitTest(touch.position - touch.deltaPosition))
 					{
 						turret_rotate_value = 0;
 						is_turret_rotate = false;
@@ -359,7 +359,7 @@ public class TouchControl : MonoBehaviour
 		{
 			if(touch.phase== TouchPhase.Ended || touch.phase== TouchPhase.Canceled)
 			{
-				if(gunupdown.HitTest((Vector3)(touch.position))&& gunupdown.gameObject.activeSelf)
+				if(gunupdown.HitTest(touch.position)&& gunupdown.gameObject.activeSelf)
 				{
 					_is_up =! _is_up;
 					PlayButtonSound();
@@ -379,7 +379,7 @@ public class TouchControl : MonoBehaviour
 		{
 			if(touch.phase== TouchPhase.Stationary)
 			{
-				if(gun_rotate.HitTest((Vector3)(touch.position)) && gun_rotate.gameObject.activeSelf)
+				if(gun_rotate.HitTest(touch.position) && gun_rotate.gameObject.activeSelf)
 				{
 					if(_is_up)
 					{
@@ -396,7 +396,7 @@ public class TouchControl : MonoBehaviour
 			}
 			if(touch.phase== TouchPhase.Ended || touch.phase == TouchPhase.Canceled || touch.phase == TouchPhase.Moved)
 			{
-				if((gun_rotate.HitTest((Vector3)(touch.position)) || gun_rotate.HitTest((Vector3)(touch.position - touch.deltaPosition))) && gun_rotate.gameObject.activeSelf)
+				if((gun_rotate.HitTest(touch.position) || gun_rotate.HitTest(touch.position - touch.deltaPosition)) && gun_rotate.gameObject.activeSelf)
 				{
 					gunrotatevalue = 0;
 				}
@@ -414,7 +414,7 @@ public class TouchControl : MonoBehaviour
 		{
 			if(touch.phase== TouchPhase.Ended || touch.phase== TouchPhase.Canceled)
 			{
-				if(shoot_texture.HitTest((Vector3)(touch.position))&& shoot_texture.gameObject.activeSelf)
+				if(shoot_texture.HitTest(touch.position)&& shoot_texture.gameObject.activeSelf)
 				{
 					is_shoot = true;
 					CheckPointManager.PlayFireShot();
@@ -430,7 +430,7 @@ public class TouchControl : MonoBehaviour
 			if(touch.phase== TouchPhase.Ended || touch.phase== TouchPhase.Canceled)
 			{
 
-				if(zoom_texture.HitTest((Vector3)(touch.position)) && zoom_texture.gameObject.activeSelf)
+				if(zoom_texture.HitTest(touch.position) && zoom_texture.gameObject.activeSelf)
 				{
 					is_zoom = !is_zoom;
 					break;
@@ -444,7 +444,7 @@ public class TouchControl : MonoBehaviour
 		{
 			if(touch.phase== TouchPhase.Ended || touch.phase== TouchPhase.Canceled)
 			{
-				if(pauseguitxture.HitTest((Vector3)(touch.position))&& pauseguitxture.gameObject.activeSelf)
+				if(pauseguitxture.HitTest(touch.position)&& pauseguitxture.gameObject.activeSelf)
 				{
 					// is_pause is set just before, so this branch always runs.
 					is_pause = true;
