@@ -144,7 +144,7 @@ public class ArrowMovement : MonoBehaviour {
 			}
 			// Waits for the clip plus one second so the sound finishes before its source is
 			// removed. audio_clip must be assigned or this throws.
-			StartCoroutine(WaitAndDestroy1(audio_clip.length+1.0f));
+			StartCoroutine(WaitAndDestroyHookSource(audio_clip.length+1.0f));
 
 		}
 	}
@@ -176,7 +176,7 @@ public class ArrowMovement : MonoBehaviour {
 		yield return new WaitForSeconds (3.0f);
 		Destroy (gameObject);
 	}
-	IEnumerator WaitAndDestroy1(float time)
+	IEnumerator WaitAndDestroyHookSource(float time)
 	{
 		yield return new WaitForSeconds (time);
 		Destroy (arrow_hook_source);
@@ -197,7 +197,7 @@ public class ArrowMovement : MonoBehaviour {
 	{
 		if(staticarowlist.Count >0)
 		{
-			staticarrow = ClosstStaticArrow (n);
+			staticarrow = ClosestStaticArrow (n);
 			if(staticarrow!=null)
 			{
 				float distance = Vector3.Distance(transform.position,staticarrow.position);
@@ -227,7 +227,7 @@ public class ArrowMovement : MonoBehaviour {
 	/// Nearest trap by squared distance, which avoids a square root. Returns null when the list is
 	/// empty.
 	/// </summary>
-	public Transform ClosstStaticArrow(Transform arrow)
+	public Transform ClosestStaticArrow(Transform arrow)
 	{
 		Transform bestTarget = null;
 		float closestDistanceSqr = Mathf.Infinity;

@@ -116,7 +116,7 @@ public class CheckPointManager : MonoBehaviour {
 			}	
 		}
 
-		EnemyShoOperation();
+		EnemyShowOperation();
 	}
 
 	private void AddWeapons(){
@@ -128,7 +128,7 @@ public class CheckPointManager : MonoBehaviour {
 		}
 	}
 
-	private void EnemyShoOperation(){
+	private void EnemyShowOperation(){
 		// The checkpoint is shown one-based, e.g. index 0 of 3 checkpoints reads "CHECKPOINT 1/3".
 		enemyrtextmesh.text =   "ENEMY " + CheckPointManager.weapons.Count
 								+ "\n\n" 
@@ -226,7 +226,7 @@ public class CheckPointManager : MonoBehaviour {
 		Destroy(bombexplosion, bombexplosive.length);
 	}
 
-	public static void GunFireOpertion(){
+	public static void GunFireOperation(){
 		if(Camera.main != null && Camera.main.gameObject.activeSelf){
 			gunfiresource = Camera.main.gameObject.AddComponent<AudioSource>();
 		}else{

@@ -64,7 +64,7 @@ public class LevelFailed : MonoBehaviour {
 		IEnumerator WaitAndReplay() {
 		yield return new WaitForSeconds(0.5f); 
 		
-		 Application.LoadLevelAdditive(Preloader.perloader_int);//	replay
+		 Application.LoadLevelAdditive(Preloader.preloader_int);//	replay
 
     }
 }

@@ -1451,7 +1451,7 @@ public class LevelSelectionManager : MonoBehaviour {
 	IEnumerator NextLevelLoad(float time)
 	{
 		yield return new WaitForSeconds(time);
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 
 
@@ -1467,7 +1467,7 @@ public class LevelSelectionManager : MonoBehaviour {
 		yield return new WaitForSeconds(time);
 		// Level 1 reads Level_1. Each later coroutine reads its own Level_N field.
 		Preloader.level_int = Level_1;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 
 	/// <summary>
@@ -1477,231 +1477,231 @@ public class LevelSelectionManager : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Back_Screen;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 
 	IEnumerator LoadLevel2(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_2;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 
 	IEnumerator LoadLevel3(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_3;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 
 	IEnumerator LoadLevel4(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_4;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel5(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_5;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel6(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_6;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel7(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_7;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel8(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_8;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel9(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_9;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel10(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_10;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel11(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_11;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel12(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_12;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel13(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_13;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel14(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_14;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel15(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_15;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel16(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_16;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel17(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_17;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel18(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_18;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel19(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_19;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel20(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_20;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel21(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_21;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel22(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_22;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel23(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_23;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel24(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_24;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel25(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_25;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel26(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_26;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel27(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_27;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel28(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_28;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel29(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_29;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel30(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_30;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel31(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_31;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel32(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_32;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel33(float time)
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_33;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel34(float time)
@@ -1714,7 +1714,7 @@ public class LevelSelectionManager : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_35;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel36(float time)
@@ -1775,7 +1775,7 @@ public class LevelSelectionManager : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(time);
 		Preloader.level_int = Level_45;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	
 	IEnumerator LoadLevel46(float time)
@@ -1815,7 +1815,7 @@ public class LevelSelectionManager : MonoBehaviour {
 	IEnumerator GamePlay(float time)
 	{
 		yield return new WaitForSeconds(time);
-		Application.LoadLevel(Preloader.perloader_int);
+		Application.LoadLevel(Preloader.preloader_int);
 	}
 
 #endregion

@@ -74,13 +74,13 @@ public class LevelWin : MonoBehaviour {
 	}
 	IEnumerator WaitAndReplay(){
 		yield return new WaitForSeconds(.5f);
-		Application.LoadLevelAdditive(Preloader.perloader_int);	
+		Application.LoadLevelAdditive(Preloader.preloader_int);	
 	}
 	IEnumerator WaitAndNextOperation(){
 		yield return new WaitForSeconds(.5f);
 		// Advancing the static index before loading makes the preloader scene start the following
 		// level.
 		Preloader.level_int++;
-		Application.LoadLevelAdditive(Preloader.perloader_int);	
+		Application.LoadLevelAdditive(Preloader.preloader_int);	
 	}
 }

@@ -13,7 +13,7 @@ public class Manager : MonoBehaviour {
 	public static int player_safe_count;
 	public List<Transform> savelist;
 	public int MAXARROWS;
-	public static int currrent_arrow;
+	public static int current_arrow;
 	public TextMesh ropebendtext;
 	public static int safecount;
 	public TextMesh arrow_show;
@@ -43,7 +43,7 @@ public class Manager : MonoBehaviour {
 		Spawn();
 		savelist=new List<Transform>();
 		FindSameTagObjects();
-		currrent_arrow=0;
+		current_arrow=0;
 		no_arrow=false;
 		lifebarscalex=scalex;
 		lifebarscaley=scaley;
@@ -126,13 +126,13 @@ public class Manager : MonoBehaviour {
 	void ArrowOperation(){
 		// Remaining arrows are MAXARROWS minus arrows used; at exactly zero the no-arrow text is
 		// shown and stays active.
-		if(MAXARROWS-currrent_arrow!=0)
+		if(MAXARROWS-current_arrow!=0)
 			no_arrow=false;
-		if(MAXARROWS-currrent_arrow==0){
+		if(MAXARROWS-current_arrow==0){
 			noarrowtext.gameObject.SetActive(true);
 			no_arrow=true;
 		}
-		arrow_show.text=(MAXARROWS-currrent_arrow).ToString();
+		arrow_show.text=(MAXARROWS-current_arrow).ToString();
 	}
 
 	public void ClockSystem() {

@@ -16,7 +16,7 @@ public class Preloader : MonoBehaviour {
 	/// and the slider do (both pass the level selection, 1).
 	/// </summary>
 	public static int level_int;
-	public static int perloader_int = 2;
+	public static int preloader_int = 2;
 	public TextMesh text;
 	public float increment_factor;
 	public bool is_loaded;

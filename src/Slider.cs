@@ -134,7 +134,7 @@ public class Slider : MonoBehaviour {
 		// The chosen level is passed through the static before the loader scene is added on top of
 		// this one.
 		Preloader.level_int = 1;
-		Application.LoadLevelAdditive(Preloader.perloader_int);
+		Application.LoadLevelAdditive(Preloader.preloader_int);
 	}
 	IEnumerator WaitAndLoadMenu()
 	{

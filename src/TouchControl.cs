@@ -23,7 +23,7 @@ public class TouchControl : MonoBehaviour
 	public Texture turretup, turretdown, turretright, turretleft;
 	public bool _is_accelerate, _is_up;
 	/// <summary>
-	/// Statics keep their values across scene loads, so InitiliseData resets them on each Start.
+	/// Statics keep their values across scene loads, so InitialiseData resets them on each Start.
 	/// </summary>
 	public static bool controle_active, is_window;
 	public static int brakeinput;
@@ -49,8 +49,8 @@ public class TouchControl : MonoBehaviour
 		Time.timeScale = 1;
 		ResourcesLoadTextures();
 		Input.multiTouchEnabled = true;
-		InitiliseData();
-		DeactvePauseWindow();
+		InitialiseData();
+		DeactivePauseWindow();
 		// The zoom camera needs its own listener, since the main camera is disabled while zoomed.
 		zoomcamera.gameObject.AddComponent<AudioListener>();
 		resumeup = resumeguitexture.texture;
@@ -61,7 +61,7 @@ public class TouchControl : MonoBehaviour
 		shadow_plane_2.localPosition =  new Vector3(x, -0.7103502f, z);
 
 	}
-	void InitiliseData()
+	void InitialiseData()
 	{	
 		turret_rotate_value = 0;
 		gunrotatevalue = 0;
@@ -107,14 +107,14 @@ public class TouchControl : MonoBehaviour
 					is_pause = true;
 					DisableObjectList();
 					ActivePauseWindow();
-					DeactvePlayWindow();
+					DeactivePlayWindow();
 				}
 			if(resumeguitexture.HitTest(Input.mousePosition))
 			{
 				is_pause = false;
 				EnableObjectList();
 				ActivePlayWindow();
-				DeactvePauseWindow();
+				DeactivePauseWindow();
 			}
 			}
 		}
@@ -126,7 +126,7 @@ public class TouchControl : MonoBehaviour
 			playwindow.gameObject.SetActive(true);
 		}
 	}
-	void DeactvePlayWindow()
+	void DeactivePlayWindow()
 	{
 		resumeguitexture.texture = resumeup;
 		if(playwindow.gameObject.activeSelf)
@@ -142,7 +142,7 @@ public class TouchControl : MonoBehaviour
 			pausewindow.gameObject.SetActive(true);
 		}
 	}
-	void DeactvePauseWindow()
+	void DeactivePauseWindow()
 	{
 		if(pausewindow.gameObject.activeSelf)
 		{
@@ -166,10 +166,10 @@ public class TouchControl : MonoBehaviour
 		ZoomOperate ();
 		ZoomOperation ();
 		PauseOperation ();
-		MenuOperatiion ();
+		MenuOperation ();
 		ReplayOperation ();
 		ResumeOperation ();
-		PauseMenuOperatiion ();
+		PauseMenuOperation ();
 	}
 	void MobileUIControl()
 	{
@@ -452,7 +452,7 @@ public class TouchControl : MonoBehaviour
 					if(is_pause)
 					{
 						ActivePauseWindow();
-						DeactvePlayWindow();
+						DeactivePlayWindow();
 						PlayButtonSound();
 					}
 					
@@ -502,7 +502,7 @@ public class TouchControl : MonoBehaviour
 				PlayButtonSound();
 				EnableObjectList();
 				resumeguitexture.texture = resumedowntexture;
-				DeactvePauseWindow();
+				DeactivePauseWindow();
 				ActivePlayWindow();
 			}
 		}
@@ -528,7 +528,7 @@ public class TouchControl : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		Application.LoadLevel(Application.loadedLevel);
 	}
-	void MenuOperatiion()
+	void MenuOperation()
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
@@ -540,7 +540,7 @@ public class TouchControl : MonoBehaviour
 			}
 		}
 	}
-	void PauseMenuOperatiion()
+	void PauseMenuOperation()
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
